@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum QuaternionInterpolationMode
+{
+	NoFlip,
+	Average,
+	Shortest,
+	Longest,
+	Cached,
+	Slime
+};

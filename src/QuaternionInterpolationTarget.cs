@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public struct QuaternionInterpolationTarget
+{
+	public Quaternion quaternion;
+	public float weight;
+}
