@@ -62,8 +62,8 @@ public class ArtificialHorizon : MonoBehaviour {
 	
 	private void OnPauseMenuOff(EventManager EM, System.EventArgs e)
 	{
-		StartCoroutine(UpdateHorizon());
 		PauseMenuIsOn = false;
+		StartCoroutine(UpdateHorizon());
 	}
 	
 	

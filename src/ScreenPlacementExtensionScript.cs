@@ -1,17 +1,5 @@
 using UnityEngine;
  
-public enum ScreenPosition{
-    UpperLeft,
-    UpperMiddle,
-    UpperRight,
-    Left,
-    Middle,
-    Right,
-    LowerLeft,
-    LowerMiddle,
-    LowerRight
-}
-
 public static class ScreenPlacementExtension  {
 	public static void ScreenPlacement(this GameObject target, ScreenPosition position)
 	{
