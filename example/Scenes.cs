@@ -49,8 +49,14 @@ public static class Scenes
 	{
 		Input.mousePosition = new Vector3(x, y, 0);
 		Frame();
-		Input.mouseButtonUp = !touch;
-		Input.touches = touch ? new[] { new Touch { phase = TouchPhase.Ended } } : new Touch[0];
+		if (touch)
+		{
+			Input.touches = new[] { new Touch { phase = TouchPhase.Ended } };
+		}
+		else
+		{
+			Input.mouseButtonUp = true;
+		}
 		Frame();
 	}
 

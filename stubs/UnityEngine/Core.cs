@@ -180,12 +180,12 @@ namespace UnityEngine
 			{
 				Send(waking, "Awake", b => b.awoken = true);
 			}
-			Send(Behaviours().Where(b => !b.started).ToList(), "Start", b => b.started = true);
+			Send(Behaviours().Where(b => !b.started), "Start", b => b.started = true);
 			foreach (Rigidbody body in objects.Where(o => o.active).SelectMany(o => o.GetComponents<Rigidbody>()))
 			{
 				body.Step(deltaTime);
 			}
-			Send(Behaviours(), "Update");
+			Send(Behaviours().Where(b => b.started), "Update");
 			foreach (Coroutine coroutine in coroutines.ToList())
 			{
 				if (!coroutine.done && coroutine.ready)
@@ -194,16 +194,16 @@ namespace UnityEngine
 				}
 			}
 			coroutines.RemoveAll(c => c.done);
-			Send(Behaviours(), "LateUpdate");
+			Send(Behaviours().Where(b => b.started), "LateUpdate");
 			GUI.drawn.Clear();
-			Send(Behaviours(), "OnGUI");
+			Send(Behaviours().Where(b => b.started), "OnGUI");
 			Input.EndFrame();
 		}
 
 		private static List<MonoBehaviour> Behaviours() =>
 			objects.Where(o => o.active).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
 
-		private static void Send(List<MonoBehaviour> behaviours, string message, System.Action<MonoBehaviour> before = null)
+		private static void Send(IEnumerable<MonoBehaviour> behaviours, string message, System.Action<MonoBehaviour> before = null)
 		{
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => b.gameObject.active))
 			{
@@ -215,7 +215,7 @@ namespace UnityEngine
 		// an engine message: a method of that name on the class or a base class, private ones too
 		internal static void Call(MonoBehaviour behaviour, string message, object value = null)
 		{
-			if (!behaviour.gameObject.active || (message != "Awake" && message != "Start" && !behaviour.started))
+			if (!behaviour.gameObject.active)
 			{
 				return;
 			}

@@ -61,23 +61,13 @@ namespace UnityEngine
 
 	public struct BoneWeight
 	{
-		public int boneIndex0;
-		public float weight0;
 	}
 
 	public struct Color
 	{
 		public float r, g, b, a;
 
-		public Color(float r, float g, float b, float a)
-		{
-			this.r = r;
-			this.g = g;
-			this.b = b;
-			this.a = a;
-		}
-
-		public static Color white => new Color(1, 1, 1, 1);
+		public static Color white => new Color { r = 1, g = 1, b = 1, a = 1 };
 	}
 
 	// holds the diagonal only: the scale matrices that the scripts make
