@@ -108,7 +108,7 @@ public class MainGUI : MonoBehaviour
 		
 		//Practice Level
 			PracticeLevelRect = new Rect(16.0f,105.6f,320.0f,240.0f);
-			PracticeLabelRect = new Rect(352.0f,105.6f+2.0f*(72.0f+dy),320.0f,72.0f);;
+			PracticeLabelRect = new Rect(352.0f,105.6f+2.0f*(72.0f+dy),320.0f,72.0f);
 			UpButtonRect = new Rect(480.00003f+2.0f*(64.0f+dy),105.6f+(72.0f+dy),64.0f,64.0f);
 			CharRect = new Rect(496.0f+2.0f*(64.0f+dy),105.6f+2.0f*(72.0f+dy),80.0f,64.0f);
 			DownButtonRect = new Rect(480.00003f+2.0f*(64.0f+dy),105.6f+2.5f*(72.0f+dy),64.0f,64.0f);
@@ -582,27 +582,10 @@ public class MainGUI : MonoBehaviour
 	
 	private Rect ScaleRect(Rect myRect)
 	{
-		float NRatiox;
-		NRatiox = Screen.width/800.0f;
+		float NRatiox = Screen.width/800.0f;
+		float NRatioy = Screen.height/480.0f;
 		
-		float NRatioy;
-		NRatioy = Screen.height/480.0f;
-		
-		float mWidth;
-		float mHeight;
-		float mx;
-		float my;
-		
-		mx = NRatiox*myRect.x;
-		my = NRatioy*myRect.y;
-		mWidth = NRatiox*myRect.width;
-		mHeight = NRatioy*myRect.height;
-		
-		Rect ReturnRect;
-		ReturnRect = new Rect(mx,my,mWidth,mHeight);
-		
-		return ReturnRect;
-		
+		return new Rect(NRatiox*myRect.x,NRatioy*myRect.y,NRatiox*myRect.width,NRatioy*myRect.height);
 	}
 	
 }
