@@ -14,7 +14,7 @@ public class BallSounds : MonoBehaviour {
 		audio2 = audio;
 		myRigidbody = rigidbody;
 		go = transform.Find("BallSounds").gameObject;
-		audio1 = go.gameObject.AddComponent<AudioSource>();
+		audio1 = go.AddComponent<AudioSource>();
 		audio1.minDistance = 7;
 	}
 	

@@ -29,9 +29,7 @@ public class ColliderUpdater : MonoBehaviour {
 	{
 		if(( newLevel != lastLevNum) && (newLevel != 11) && (newLevel != 12))		// not including first levels!
 		{
-			Mesh tempTransformedMesh = b.outMesh;
-			tempTransformedMesh = MeshHelpers.DuplicateMesh(tempTransformedMesh, tempTransformedMesh.name + " (ColliderDuplicate)");
-			GetComponent<MeshCollider>().sharedMesh = tempTransformedMesh;
+			GetComponent<MeshCollider>().sharedMesh = MeshHelpers.DuplicateMesh(b.outMesh, b.outMesh.name + " (ColliderDuplicate)");
 			
 			b.outMesh.RecalculateBounds();
 		}

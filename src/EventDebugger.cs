@@ -34,8 +34,7 @@ public class EventDebugger : MonoBehaviour {
 	
 	private void OnLoadLevel(EventManager EM, CustomArg myArg)	
 	{
-		int temp = myArg.GetNumber();
-		SetText("loaded Level " + temp.ToString());
+		SetText("loaded Level " + myArg.GetNumber().ToString());
 	}
 	
 	private void SetText(string text_)
