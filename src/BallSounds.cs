@@ -5,17 +5,17 @@ public class BallSounds : MonoBehaviour {
 	public AudioClip impact;
 	
 	private GameObject go;
-	private AudioSource audio1;
-	private AudioSource audio2;
+	private AudioSource impactAudio;
+	private AudioSource rollingAudio;
 	private Rigidbody myRigidbody;
 	
 	void Awake()
 	{
-		audio2 = audio;
+		rollingAudio = audio;
 		myRigidbody = rigidbody;
 		go = transform.Find("BallSounds").gameObject;
-		audio1 = go.AddComponent<AudioSource>();
-		audio1.minDistance = 7;
+		impactAudio = go.AddComponent<AudioSource>();
+		impactAudio.minDistance = 7;
 	}
 	
 	void OnCollisionEnter(Collision collision)
@@ -26,7 +26,7 @@ public class BallSounds : MonoBehaviour {
 
 		if(volume > 0.2f)
 		{
-			audio1.PlayOneShot(impact, volume);				
+			impactAudio.PlayOneShot(impact, volume);				
 		}
 			
 	}
@@ -36,16 +36,16 @@ public class BallSounds : MonoBehaviour {
 		// clamping volume between 0 and 1
 		float volCalc = Mathf.Clamp01(myRigidbody.velocity.magnitude/4);
 		
-		if(audio2.isPlaying)
+		if(rollingAudio.isPlaying)
 		{
-			audio2.volume = 10 * volCalc;
-			audio2.pitch = Mathf.Clamp(myRigidbody.velocity.magnitude/4, 0.7f, 1);
+			rollingAudio.volume = 10 * volCalc;
+			rollingAudio.pitch = Mathf.Clamp(myRigidbody.velocity.magnitude/4, 0.7f, 1);
 		}
-		if( !audio2.isPlaying && volCalc > 0.05 )
+		if( !rollingAudio.isPlaying && volCalc > 0.05 )
 		{
 			int sound = Random.Range(0,3);
-			audio2.clip = rollingNoise[sound];		// set the audio clip
-			audio2.Play();
+			rollingAudio.clip = rollingNoise[sound];		// set the audio clip
+			rollingAudio.Play();
 		}
 		
 	}

@@ -30,10 +30,10 @@ public class MultiplayerManager : MonoBehaviour {
 	{
 		if(GameState.currentPlayer < GameState.numberOfPlayers)
 		{
-			int nextPlayerGameState;
-			for(nextPlayerGameState = GameState.currentPlayer+1; nextPlayerGameState <= GameState.numberOfPlayers; nextPlayerGameState++)
+			int nextPlayer;
+			for(nextPlayer = GameState.currentPlayer+1; nextPlayer <= GameState.numberOfPlayers; nextPlayer++)
 			{
-				if(GameState.thisPlayersGameIsOver[nextPlayerGameState-1] == false)
+				if(GameState.thisPlayersGameIsOver[nextPlayer-1] == false)
 					return true;
 			}
 			return false;
@@ -60,12 +60,12 @@ public class MultiplayerManager : MonoBehaviour {
 	{
 		if(GameState.currentPlayer < GameState.numberOfPlayers)
 		{
-			int nextPlayerGameState;
-			for(nextPlayerGameState = GameState.currentPlayer+1; nextPlayerGameState <= GameState.numberOfPlayers; nextPlayerGameState++)
+			int nextPlayer;
+			for(nextPlayer = GameState.currentPlayer+1; nextPlayer <= GameState.numberOfPlayers; nextPlayer++)
 			{
-				if(GameState.thisPlayersGameIsOver[nextPlayerGameState-1] == false)
+				if(GameState.thisPlayersGameIsOver[nextPlayer-1] == false)
 				{
-					GameState.currentPlayer = nextPlayerGameState;
+					GameState.currentPlayer = nextPlayer;
 					return true;
 				}
 			}
